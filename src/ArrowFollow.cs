@@ -17,9 +17,8 @@ public class ArrowFollow : MonoBehaviour {
 	
 		if (Target != null) {
 			if (smooth) {             //Smoothly turning towards the target
-				// Aims the forward axis from the target toward the arrow, the reverse of the
-				// LookAt branch.
-				Quaternion rot = Quaternion.LookRotation (transform.position - Target.position);
+				// Aims the forward axis from the arrow toward the target, as the LookAt branch does.
+				Quaternion rot = Quaternion.LookRotation (Target.position - transform.position);
 				// The Slerp fraction is deltaTime * damping: at 60 fps and damping 6, a tenth of
 				// the remaining turn per frame.
 				transform.rotation = Quaternion.Slerp (transform.rotation, rot, Time.deltaTime * damping);

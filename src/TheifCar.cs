@@ -33,8 +33,8 @@ public class TheifCar : MonoBehaviour {
 	{
 		if (collision.gameObject.name == "CopCar") {
 
-			// theifKilled counts spawns, so the win test compares it with theifsToKill + 1.
-			if(scriptManager.GetComponent<MainGame>().theifsToKill+1==scriptManager.GetComponent<MainGame>().theifKilled)
+			// theifKilled counts spawns, this car included, so the win test compares it with theifsToKill.
+			if(scriptManager.GetComponent<MainGame>().theifsToKill==scriptManager.GetComponent<MainGame>().theifKilled)
 			{
 				//Win
 				scriptManager.GetComponent<MainGame>().StartCoroutine(scriptManager.GetComponent<MainGame>().gameFinish());
