@@ -7,7 +7,7 @@
 //   hit <object> <other>  the two touch
 //   show                the scene, its texts, images and sounds, and the other objects at its root
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using System.Reflection;
 using SWS;
 using UnityEngine;
@@ -72,15 +72,19 @@ public static class Game
 	static void Show ()
 	{
 		Console.WriteLine ("scene " + Application.loadedLevel);
+		var others = new List<string> ();
 		foreach (var o in Engine.Objects ()) {
+			var text = o.GetComponent<Text> ();
+			var image = o.GetComponent<Image> ();
+			var audio = o.GetComponent<AudioSource> ();
 			string path = o.name;
 			for (var parent = o.transform.parent; parent; parent = parent.parent) path = parent.name + "/" + path;
-			if (o.GetComponent<Text> ()) Console.WriteLine (path + ": " + o.GetComponent<Text> ().text);
-			else if (o.GetComponent<Image> ()) Console.WriteLine (path + ": " + o.GetComponent<Image> ().sprite?.name);
-			else if (o.GetComponent<AudioSource> ()) Console.WriteLine (path + ": " + o.GetComponent<AudioSource> ().clip?.name + (o.GetComponent<AudioSource> ().isPlaying ? ", playing" : ", not playing"));
+			if (text) Console.WriteLine (path + ": " + text.text);
+			else if (image) Console.WriteLine (path + ": " + image.sprite?.name);
+			else if (audio) Console.WriteLine (path + ": " + audio.clip?.name + (audio.isPlaying ? ", playing" : ", not playing"));
+			else if (o.transform.parent is null) others.Add (o.name);
 		}
-		var others = Engine.Objects ().Where (o => o.transform.parent is null && !o.GetComponent<Text> () && !o.GetComponent<Image> () && !o.GetComponent<AudioSource> ());
-		Console.WriteLine ("other objects: " + string.Join (", ", others.Select (o => o.name)));
+		Console.WriteLine ("other objects: " + string.Join (", ", others));
 	}
 
 	static GameObject Make (string name, Transform parent = null)
