@@ -9,6 +9,7 @@ public class MusicManager: MonoBehaviour {
 	public int currentSong;
 
 	private static MusicManager  instance = null;
+	private bool paused;
 
 	void Awake()
 	{
@@ -26,9 +27,9 @@ public class MusicManager: MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Restarts the current song whenever the source stops. The modulo keeps an Inspector-set
+		// Restarts the current song whenever the source stops, unless paused. The modulo keeps an Inspector-set
 		// index in range, and songs must not be empty.
-		if(!GetComponent<AudioSource>().isPlaying)
+		if(!GetComponent<AudioSource>().isPlaying && !paused)
 		{
 			currentSong=currentSong%songs.Length;
 			GetComponent<AudioSource>().clip=songs[currentSong];
@@ -44,16 +45,19 @@ public class MusicManager: MonoBehaviour {
 
 	public void pauseMusic()
 	{
+		paused = true;
 		GetComponent<AudioSource> ().Pause ();
 	}
 
 	public void resumeMusic()
 	{
+		paused = false;
 		GetComponent<AudioSource>().Play ();
 	}
 
 	public void changeMusic()
 	{
+		paused = false;
 		GetComponent<AudioSource> ().Stop ();
 		// Wraps to 0 after the last song: with 3 songs, 2 becomes 0.
 		if (currentSong < songs.Length-1) {

@@ -191,13 +191,17 @@ public class GameTests
 	}
 
 	[Fact]
-	public void MusicChangesSongWrapsAndIsOffDuringTheChase ()
+	public void MusicChangesSongWrapsPausesAndIsOffDuringTheChase ()
 	{
 		var music = Find<AudioSource> ("MusicManager");
 		Play ("changeMusic", "changeMusic");
 		Assert.Equal ("song 3", music.clip.name);
 		Play ("changeMusic");
 		Assert.Equal ("song 1", music.clip.name);
+		Assert.True (music.isPlaying);
+		Play ("pauseMusic", "wait 0.5");
+		Assert.False (music.isPlaying);
+		Play ("resumeMusic");
 		Assert.True (music.isPlaying);
 		Chase (1);
 		Assert.False (music.isPlaying);
