@@ -6,7 +6,7 @@ public class PoliceCar : MonoBehaviour
 {
     public int carHealth;
     public Text health;
-    private bool check;
+    private bool canTakeDamage;
 
     void Awake()
     {
@@ -17,7 +17,7 @@ public class PoliceCar : MonoBehaviour
     void Start()
     {
         health.text = "Health: " + carHealth + "%";
-        check = true;
+        canTakeDamage = true;
     }
 
     // Update is called once per frame
@@ -27,7 +27,7 @@ public class PoliceCar : MonoBehaviour
     }
     void OnTriggerEnter(Collider other)
     {
-        if (check)
+        if (canTakeDamage)
         {
             // The && conditions bind tighter than ||, so a hit counts when the name is none of the
             // road or sidewalk pieces, or is one of the three car names.
@@ -43,13 +43,13 @@ public class PoliceCar : MonoBehaviour
             {
                 carHealth -= 5;
                 // Blocks further damage until OnTriggerExit fires, so one contact costs only 5.
-                check = false;
+                canTakeDamage = false;
                 health.text = "Health: " + carHealth + "%";
             }
         }
     }
     void OnTriggerExit()
     {
-        check = true;
+        canTakeDamage = true;
     }
 }
